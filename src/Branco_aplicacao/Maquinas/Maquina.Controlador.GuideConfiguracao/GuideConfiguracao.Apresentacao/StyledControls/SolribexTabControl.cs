@@ -1,0 +1,11 @@
+using Avalonia.Controls;
+
+namespace Solribex.Maquina.Controladores.GuideConfiguracao.Apresentacao.StyledControls
+{
+    public class SolribexTabControl : TabControl
+    {
+        public SolribexTabControl()
+        {
+        }
+    }
+}

@@ -1,0 +1,12 @@
+namespace Solribex.Maquina.Controladores.GuideConfiguracao.Apresentacao.StyledControls
+{
+    using Avalonia.Controls;
+
+    public class SolribexTabItem : TabItem
+    {
+        public SolribexTabItem()
+        {
+
+        }
+    }
+}

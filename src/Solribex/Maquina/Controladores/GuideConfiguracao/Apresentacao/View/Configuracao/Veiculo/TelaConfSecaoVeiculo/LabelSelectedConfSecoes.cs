@@ -1,0 +1,9 @@
+namespace Solribex.Maquina.Controladores.GuideConfiguracao.Apresentacao.View.Veiculo;
+
+public enum LabelSelectedConfSecoes
+{
+    Nenhum,
+    Secoes,
+    Largura,
+    AlterarTxtSecoes
+};

@@ -1,0 +1,10 @@
+namespace Solribex.Maquina.Controladores.GuideConfiguracao.Apresentacao.View;
+
+public enum TelasVeiculoGuia
+{
+    TelaApresentacaoNavegacaoGuiaMapa2D,
+    TelaApresentacaoNavegacaoGuiaMapa3D,
+    TelaApresentacaoConfiguracaoGuia,
+    TelaApresentacaoDadosGuia,
+    TelaApresentacaoOpcoesControlador,
+};

@@ -1,0 +1,20 @@
+using Avalonia;
+using Avalonia.Controls;
+using Avalonia.Markup.Xaml;
+
+namespace Solribex.Maquina.Controladores.GuideConfiguracao.Apresentacao.View
+{
+    public partial class ApresentacaoConfiguracaoLogoSolribex : UserControl
+    {
+        public ApresentacaoConfiguracaoLogoSolribex()
+        {
+            InitializeComponent();
+        }
+
+        public void InitializeComponent(bool loadXaml = true)
+        {
+            if (loadXaml)
+                AvaloniaXamlLoader.Load(this);
+        }
+    }
+} 
