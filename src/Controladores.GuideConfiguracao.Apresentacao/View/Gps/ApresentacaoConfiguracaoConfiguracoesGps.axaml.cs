@@ -12,14 +12,13 @@ using Avalonia.Data;
 using Avalonia.Styling;
 using Avalonia.Data.Converters;
 using Avalonia.Markup.Xaml;
-using Solribex.Maquina.Controladores.GuideConfiguracao.Apresentacao.View.PopUps;
 using Avalonia.Media;
 using Avalonia.Layout;
 using Solribex.Maquina.Controladores.GuideConfiguracao.Apresentacao.Assets;
 
 
 namespace Solribex.Maquina.Controladores.GuideConfiguracao.Apresentacao.View.Gps {
-    public class ApresentacaoConfiguracaoConfiguracoesGps :  UserControl<ModeloApresentacaoConfiguracaoGps, Void, Void> {
+    public partial class ApresentacaoConfiguracaoConfiguracoesGps :  UserControl<ModeloApresentacaoConfiguracaoGps, Void, Void> {
 
         /// <summary>
         /// Action para exibir tela de configuração.
@@ -32,10 +31,11 @@ namespace Solribex.Maquina.Controladores.GuideConfiguracao.Apresentacao.View.Gps
         private bool isSaveActive;
 
         bool isInitialized = false;
-        private bool inicializarValores;
+        private bool inicializarValores = true;
 
-        internal Button SaveButton;
-        internal Path Salvar1;
+        public ApresentacaoConfiguracaoConfiguracoesGps() {
+            InitializeComponent();
+        }
 
         protected override void OnAttachedToVisualTree(VisualTreeAttachmentEventArgs e) {
             base.OnAttachedToVisualTree(e);
@@ -75,16 +75,6 @@ namespace Solribex.Maquina.Controladores.GuideConfiguracao.Apresentacao.View.Gps
             isInitialized = true;
             SaveButton.IsEnabled = false;
             isSaveActive = false;
-        }
-
-
-        public void InitializeComponent(bool loadXaml = true) {
-            if(loadXaml) {
-                AvaloniaXamlLoader.Load(this);
-            }
-
-            SaveButton = this.FindNameScope()?.Find<Button>("SaveButton");
-            Salvar1 = this.FindNameScope()?.Find<Path>("Salvar1");
         }
 
     }

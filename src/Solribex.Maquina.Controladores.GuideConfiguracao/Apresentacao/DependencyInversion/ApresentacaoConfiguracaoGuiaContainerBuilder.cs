@@ -27,13 +27,13 @@ namespace Solribex.Maquina.Controladores.GuideConfiguracao.Apresentacao.Dependen
             yield return CreateSingleton<ApresentacaoConfiguracaoSecaoVeiculo>().WithAbstractions();
             yield return CreateSingleton<ApresentacaoConfiguracaoBarraDeLuzVeiculo>().WithAbstractions();
 
-            yield return CreateSingleton<ApresentacaoConfiguracaoConfiguracoesGpsOld>().WithAbstractions();
-            yield return CreateSingleton<ApresentacaoConfiguracaoDeslocamentoAntenaGpsOld>().WithAbstractions();
+            yield return CreateSingleton<ApresentacaoConfiguracaoConfiguracoesGps>().WithAbstractions();
+            yield return CreateSingleton<ApresentacaoConfiguracaoDeslocamentoAntenaGps>().WithAbstractions();
             yield return CreateSingleton<ApresentacaoConfiguracaoDeslocamentoImplementoGpsOld>().WithAbstractions();
             yield return CreateSingleton<ApresentacaoConfiguracaoInformacoesGps>().WithAbstractions();
 
             yield return CreateSingleton<ApresentacaoConfiguracaoInformacaoAplicacao>().WithAbstractions();
-            yield return CreateSingleton<ApresentacaoConfiguracaoInformacaoIdioma>().WithAbstractions();
+            yield return CreateSingleton<View.MeuAplicativo.ApresentacaoConfiguracaoInformacaoIdioma>().WithAbstractions();
             yield return CreateSingleton<ApresentacaoConfiguracaoInformacaoSistema>().WithAbstractions();
 
             yield return CreateSingleton<ApresentacaoConfiguracaoDadosMapaTrabalho>().WithAbstractions();

@@ -10,11 +10,5 @@ namespace Solribex.Maquina.Controladores.GuideConfiguracao.Apresentacao.View
         {
             InitializeComponent();
         }
-
-        public void InitializeComponent(bool loadXaml = true)
-        {
-            if (loadXaml)
-                AvaloniaXamlLoader.Load(this);
-        }
     }
 } 

@@ -1,0 +1,6 @@
+namespace Solribex.Maquina.Controladores.ModeloAplicacao.Veiculo.Trabalhos;
+
+public class Trabalho
+{
+    public string? Nome { get; set; }
+}
