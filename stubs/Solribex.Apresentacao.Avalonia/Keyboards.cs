@@ -4,6 +4,7 @@ using Avalonia;
 using Avalonia.Controls;
 using Avalonia.Controls.Primitives;
 using Avalonia.Data;
+using Avalonia.Layout;
 
 namespace Solribex.Apresentacao.Avalonia.Keyboards;
 
@@ -44,7 +45,7 @@ public class KeyboardSimple : Decorator
     private Control Tecla(string tecla)
     {
         if (tecla == "") return new Border();
-        var botao = new Button { Content = tecla, Width = 110, Height = 80, Margin = new Thickness(4), FontSize = 28 };
+        var botao = new Button { Content = tecla, Width = 110, Height = 72, Margin = new Thickness(4), FontSize = 28, HorizontalContentAlignment = HorizontalAlignment.Center, VerticalContentAlignment = VerticalAlignment.Center };
         botao.Click += (_, _) => Digitar(tecla);
         return botao;
     }
