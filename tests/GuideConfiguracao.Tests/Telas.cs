@@ -1,3 +1,4 @@
+using System.Globalization;
 using Avalonia;
 using Avalonia.Controls;
 using Avalonia.Headless;
@@ -19,7 +20,12 @@ public class Telas : Application
 {
     public static AppBuilder BuildAvaloniaApp() => AppBuilder.Configure<Telas>().UseHeadless(new AvaloniaHeadlessPlatformOptions());
 
-    public override void Initialize() => Styles.Add(new FluentTheme());
+    public override void Initialize()
+    {
+        Styles.Add(new FluentTheme());
+        // the neutral (Portuguese) texts and invariant numbers, whatever the machine's locale
+        CultureInfo.CurrentCulture = CultureInfo.CurrentUICulture = CultureInfo.InvariantCulture;
+    }
 
     public static ModeloAplicacaoControladorVeiculo Modelo => ModeloAplicacaoControladorVeiculo.Instancia;
 
