@@ -52,15 +52,19 @@ public class KeyboardSimple : Decorator
 
     private void Digitar(string tecla)
     {
+        if (tecla == "OK")
+        {
+            Confirmado?.Invoke(this, EventArgs.Empty);
+            return;
+        }
+
         var texto = Texto ?? string.Empty;
         Texto = tecla switch
         {
             "⌫" => texto.Length > 0 ? texto[..^1] : texto,
             "," => texto.IndexOfAny([',', '.']) >= 0 ? texto : texto + ",",
             "-" => texto.StartsWith('-') ? texto[1..] : "-" + texto,
-            "OK" => texto,
             _ => texto + tecla
         };
-        if (tecla == "OK") Confirmado?.Invoke(this, EventArgs.Empty);
     }
 }
