@@ -1,5 +1,5 @@
 // Stand-in for the maker's Solribex.Apresentacao.Avalonia (not to be had): a numeric keypad that
-// edits its Texto (two-way): digits, backspace, and the comma, minus and OK keys where asked for.
+// edits its Texto (two-way): digits, backspace, and the comma and minus keys where asked for.
 using Avalonia;
 using Avalonia.Controls;
 using Avalonia.Controls.Primitives;
@@ -25,9 +25,6 @@ public class KeyboardSimple : Decorator
 
     public bool Ok { get; set; }
 
-    /// <summary>A tecla OK foi tocada.</summary>
-    public event EventHandler? Confirmado;
-
     protected override void OnInitialized()
     {
         base.OnInitialized();
@@ -38,7 +35,6 @@ public class KeyboardSimple : Decorator
         }
 
         if (Menos) teclas.Children.Add(Tecla("-"));
-        if (Ok) teclas.Children.Add(Tecla("OK"));
         Child = teclas;
     }
 
@@ -52,12 +48,6 @@ public class KeyboardSimple : Decorator
 
     private void Digitar(string tecla)
     {
-        if (tecla == "OK")
-        {
-            Confirmado?.Invoke(this, EventArgs.Empty);
-            return;
-        }
-
         var texto = Texto ?? string.Empty;
         Texto = tecla switch
         {

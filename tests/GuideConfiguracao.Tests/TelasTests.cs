@@ -4,6 +4,8 @@ using Avalonia.Headless.XUnit;
 using Avalonia.Interactivity;
 using Avalonia.LogicalTree;
 using Avalonia.Media.Imaging;
+using Avalonia.Threading;
+using Avalonia.VisualTree;
 using Microsoft.Extensions.DependencyInjection;
 using Solribex.Apresentacao.Avalonia.Buttons;
 using Solribex.Apresentacao.Avalonia.Cards;
@@ -11,6 +13,7 @@ using Solribex.Apresentacao.Avalonia.Inputs;
 using Solribex.Maquina.Cadastro.DominioControlador.Mensagens.ModuloBase.Controladores;
 using Solribex.Maquina.Controladores.GuideConfiguracao.Apresentacao.Assets;
 using Solribex.Maquina.Controladores.GuideConfiguracao.Apresentacao.DependencyInversion;
+using Solribex.Maquina.Controladores.GuideConfiguracao.Apresentacao.StyledControls;
 using Solribex.Maquina.Controladores.GuideConfiguracao.Apresentacao.View;
 using Solribex.Maquina.Controladores.GuideConfiguracao.Apresentacao.View.Dados;
 using Solribex.Maquina.Controladores.GuideConfiguracao.Apresentacao.View.Gps;
@@ -141,5 +144,22 @@ public class TelasTests
     {
         var logo = Telas.Achar<Image>(new Window { Content = new ApresentacaoConfiguracaoLogoSolribex() });
         Assert.IsAssignableFrom<Bitmap>(logo.Source);
+    }
+
+    [AvaloniaFact]
+    public void SolribexTabControlShowsItsHeadersAndTheSelectedTabsContent()
+    {
+        var abas = new SolribexTabControl();
+        abas.Items.Add(new SolribexTabItem { Header = "GPS", Content = new TextBlock { Text = "Antena" } });
+        abas.Items.Add(new SolribexTabItem { Header = "Idioma", Content = new TextBlock { Text = "Português" } });
+        var janela = new Window { Width = 1280, Height = 800, Content = abas };
+        janela.Show();
+        Dispatcher.UIThread.RunJobs();
+        string[] Mostrados() => janela.GetVisualDescendants().OfType<TextBlock>().Where(texto => texto.IsEffectivelyVisible && texto.Bounds.Width > 0).Select(texto => texto.Text ?? "").ToArray();
+
+        Assert.Equal(["GPS", "Idioma", "Antena"], Mostrados());
+        abas.SelectedIndex = 1;
+        Dispatcher.UIThread.RunJobs();
+        Assert.Equal(["GPS", "Idioma", "Português"], Mostrados());
     }
 }

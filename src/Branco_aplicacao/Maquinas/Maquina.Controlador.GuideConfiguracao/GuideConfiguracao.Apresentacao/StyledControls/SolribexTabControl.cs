@@ -7,5 +7,7 @@ namespace Solribex.Maquina.Controladores.GuideConfiguracao.Apresentacao.StyledCo
         public SolribexTabControl()
         {
         }
+
+        protected override Type StyleKeyOverride => typeof(TabControl);
     }
 }

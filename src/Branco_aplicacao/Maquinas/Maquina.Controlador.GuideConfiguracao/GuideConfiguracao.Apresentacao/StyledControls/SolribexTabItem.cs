@@ -8,5 +8,7 @@ namespace Solribex.Maquina.Controladores.GuideConfiguracao.Apresentacao.StyledCo
         {
 
         }
+
+        protected override Type StyleKeyOverride => typeof(TabItem);
     }
 }
