@@ -32,9 +32,11 @@ public class Telas : Application
     /// <summary>A new container, the screen of type T out of it, shown in a 1280×800 window.</summary>
     public static T Abrir<T>() where T : Control => (T)Abrir(typeof(T), new ApresentacaoConfiguracaoGuiaContainerBuilder().Build());
 
-    public static Control Abrir(Type tipo, IServiceProvider container)
+    public static Control Abrir(Type tipo, IServiceProvider container) => Mostrar((Control)container.GetRequiredService(tipo));
+
+    /// <summary>The control shown in a 1280×800 window, laid out.</summary>
+    public static Control Mostrar(Control tela)
     {
-        var tela = (Control)container.GetRequiredService(tipo);
         new Window { Width = 1280, Height = 800, Content = tela }.Show();
         Dispatcher.UIThread.RunJobs();
         return tela;

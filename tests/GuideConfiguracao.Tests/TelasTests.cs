@@ -152,10 +152,8 @@ public class TelasTests
         var abas = new SolribexTabControl();
         abas.Items.Add(new SolribexTabItem { Header = "GPS", Content = new TextBlock { Text = "Antena" } });
         abas.Items.Add(new SolribexTabItem { Header = "Idioma", Content = new TextBlock { Text = "Português" } });
-        var janela = new Window { Width = 1280, Height = 800, Content = abas };
-        janela.Show();
-        Dispatcher.UIThread.RunJobs();
-        string[] Mostrados() => janela.GetVisualDescendants().OfType<TextBlock>().Where(texto => texto.IsEffectivelyVisible && texto.Bounds.Width > 0).Select(texto => texto.Text ?? "").ToArray();
+        Telas.Mostrar(abas);
+        string[] Mostrados() => abas.GetVisualDescendants().OfType<TextBlock>().Where(texto => texto.IsEffectivelyVisible && texto.Bounds.Width > 0).Select(texto => texto.Text ?? "").ToArray();
 
         Assert.Equal(["GPS", "Idioma", "Antena"], Mostrados());
         abas.SelectedIndex = 1;
