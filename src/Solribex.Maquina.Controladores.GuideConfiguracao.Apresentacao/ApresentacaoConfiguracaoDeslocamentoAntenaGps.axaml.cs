@@ -59,9 +59,9 @@ namespace Solribex.Maquina.Controladores.GuideConfiguracao.Apresentacao.View.Gps
          }
       }
 
-      private void SaveButton_OnTapped(object sender, TappedEventArgs e)
+      private async void SaveButton_OnTapped(object sender, TappedEventArgs e)
       {
-         Task.Run(new Func<Task>(ModeloApresentacao.TaskSalvar));
+         await ModeloApresentacao.TaskSalvar();
 
          ShowTelaConfiguracaoAction?.DynamicInvoke(
                                  TelasConfiguracaoVeiculoGuia.Nenhum);

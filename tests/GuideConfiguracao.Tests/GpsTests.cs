@@ -63,8 +63,8 @@ public class GpsTests
     {
         Telas.Modelo.Parametros.DeslocamentoAntenaX = new Metre(0.125);
         var tela = Telas.Abrir<ApresentacaoConfiguracaoDeslocamentoAntenaGps>();
-        TelasConfiguracaoVeiculoGuia? pedida = null;
-        tela.ShowTelaConfiguracaoAction = destino => pedida = destino;
+        (TelasConfiguracaoVeiculoGuia, Metre?)? pedida = null;
+        tela.ShowTelaConfiguracaoAction = destino => pedida = (destino, Telas.Modelo.Parametros.DeslocamentoAntenaX);
 
         Assert.True(Visivel(tela, "trator3"));
         Assert.Equal("12.5", tela.ModeloApresentacao.TextoLabelDireita);
@@ -77,8 +77,7 @@ public class GpsTests
         Assert.Equal("3,5", Telas.Achar<TextBlock>(tela, texto => texto.Parent?.Name == "Label1").Text);
 
         Telas.Tocar(tela.FindControl<Button>("SaveButton")!);
-        Assert.True(SpinWait.SpinUntil(() => Telas.Modelo.Parametros.DeslocamentoAntenaX == new Metre(-0.035), 5000));
-        Assert.Equal(TelasConfiguracaoVeiculoGuia.Nenhum, pedida);
+        Assert.Equal((TelasConfiguracaoVeiculoGuia.Nenhum, new Metre(-0.035)), pedida);
     }
 
     [AvaloniaFact]
