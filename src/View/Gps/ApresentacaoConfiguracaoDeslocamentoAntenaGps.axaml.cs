@@ -26,29 +26,29 @@ namespace Solribex.Maquina.Controladores.GuideConfiguracao.Apresentacao.View.Gps
       {
          base.OnAttachedToVisualTree(e);
 
-         if (!((ModeloAplicacaoControladorVeiculo)ModeloApresentacao.ModeloAplicacaoControladorVeiculoGuia)
+         if (!ModeloApresentacao.ModeloAplicacaoControladorVeiculoGuia
                                  .Parametros.DeslocamentoAntenaX.HasValue)
          {
 
          }
-         else if (((ModeloAplicacaoControladorVeiculo)ModeloApresentacao
-                  .ModeloAplicacaoControladorVeiculoGuia)
+         else if (ModeloApresentacao
+                  .ModeloAplicacaoControladorVeiculoGuia
                   .Parametros.DeslocamentoAntenaX.Value.Value > 0)
          {
             ModeloApresentacao.TextoLabelDireita =
-                     ((float)((ModeloAplicacaoControladorVeiculo)ModeloApresentacao
-                  .ModeloAplicacaoControladorVeiculoGuia)
+                     ((float)ModeloApresentacao
+                  .ModeloAplicacaoControladorVeiculoGuia
                   .Parametros.DeslocamentoAntenaX.Value.Value * 100)
                   .ToString(CultureInfo.InvariantCulture);
             ModeloApresentacao.ComandoTrocaDireita.Execute(null);
          }
-         else if (((ModeloAplicacaoControladorVeiculo)ModeloApresentacao
-                  .ModeloAplicacaoControladorVeiculoGuia)
+         else if (ModeloApresentacao
+                  .ModeloAplicacaoControladorVeiculoGuia
                   .Parametros.DeslocamentoAntenaX.Value.Value < 0)
          {
             ModeloApresentacao.TextoLabelEsquerda =
-                  ((float)((ModeloAplicacaoControladorVeiculo)ModeloApresentacao
-                  .ModeloAplicacaoControladorVeiculoGuia)
+                  ((float)ModeloApresentacao
+                  .ModeloAplicacaoControladorVeiculoGuia
                   .Parametros.DeslocamentoAntenaX.Value.Value * -100)
                   .ToString(CultureInfo.InvariantCulture);
             ModeloApresentacao.ComandoTrocaEsquerda.Execute(null);
@@ -63,7 +63,7 @@ namespace Solribex.Maquina.Controladores.GuideConfiguracao.Apresentacao.View.Gps
       {
          await ModeloApresentacao.TaskSalvar();
 
-         ShowTelaConfiguracaoAction?.DynamicInvoke(
+         ShowTelaConfiguracaoAction?.Invoke(
                                  TelasConfiguracaoVeiculoGuia.Nenhum);
       }
    }
