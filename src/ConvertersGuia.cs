@@ -106,14 +106,14 @@ public static class ConvertersGuia
         new(num => num is { Value: not 0 } number ? MathF.Round((float)number.Value, 2) : 0.0f);
 
     public static FuncValueConverter<float?, float?> FloatKilometerToFloatConverter { get; } =
-        new(num => num is not null ? MathF.Round((float)num.Value, 2) : 0.0f);
+        new(num => num is not null ? MathF.Round(num.Value, 2) : 0.0f);
 
     public static FuncValueConverter<Kilometre?, string> KilometerToStringConverter { get; } = new(num =>
         num is { } number ? $"{MathF.Round((float)number.Value, 2)} Km" : "0.0 km");
 
     public static FuncValueConverter<bool?, Thickness?> BooleanToMarginConverter { get; } = new(num =>
         num is true
-            ? new Thickness(0, 0, 0, 000)
+            ? new Thickness(0, 0, 0, 0)
             : new Thickness(0, -2000, 0, 0));
 
     public static FuncValueConverter<KilometrePerHour?, float?> KilometerPerHourToFloatConverter { get; } = new(num =>
