@@ -28,15 +28,15 @@ public static class ConvertersGuia
             : name switch
             {
                 //altaPrioridade
-                var color when color == Maquina.Controladores.ModeloAplicacao.Veiculo.Utils.PrioridadesAlarmes.AltaPrioridade => ToSolidColorBrush(
+                Maquina.Controladores.ModeloAplicacao.Veiculo.Utils.PrioridadesAlarmes.AltaPrioridade => ToSolidColorBrush(
                     Maquina.Controladores.ModeloAplicacao.Veiculo.Utils.VeiculoExtensions
                         .HexToColor("#FF575D")),
                 //mediaPrioridade
-                var color when color == Maquina.Controladores.ModeloAplicacao.Veiculo.Utils.PrioridadesAlarmes.MediaPrioridade => ToSolidColorBrush(
+                Maquina.Controladores.ModeloAplicacao.Veiculo.Utils.PrioridadesAlarmes.MediaPrioridade => ToSolidColorBrush(
                     Maquina.Controladores.ModeloAplicacao.Veiculo.Utils.VeiculoExtensions
                         .HexToColor("#FFEDB2")),
                 //baixaPrioridade
-                var color when color == Maquina.Controladores.ModeloAplicacao.Veiculo.Utils.PrioridadesAlarmes.BaixaPrioridade => ToSolidColorBrush(
+                Maquina.Controladores.ModeloAplicacao.Veiculo.Utils.PrioridadesAlarmes.BaixaPrioridade => ToSolidColorBrush(
                     Maquina.Controladores.ModeloAplicacao.Veiculo.Utils.VeiculoExtensions
                         .HexToColor("#76FD9E")),
                 _ => Brushes.Transparent
@@ -85,7 +85,7 @@ public static class ConvertersGuia
     public static FuncValueConverter<StatusControlador, Maquina.Embarcado.Componentes.Mensagens.ModuloBasico.SensoresPosicao.Dados.StatusSensorPosicao.QualidadeSensorPosicao?> StatusControladorToQualidadeConverter { get; } = new(num => num?.Qualidade);
 
     public static FuncValueConverter<StatusControlador, byte?> StatusControladorToSatelitesConverter { get; } =
-        new(num => num?.NumSatelites ?? (byte)0);
+        new(num => num?.NumSatelites ?? 0);
 
     public static FuncValueConverter<StatusControlador, LatitudeArcMeasurement?>
         StatusControladorToLatitudeArcMeasurementConverter { get; } = new(num => num?.Posicao.LatitudeArcMeasurement);
